@@ -94,6 +94,18 @@ public class JetpackVisualsController : MonoBehaviour
         }
     }
 
+    public void UpdateTrails(Vector3 thrust)
+    {
+        var trails = Trails;
+        foreach (var trail in trails)
+        {
+            if (player == null || !trail.player.Running() || trail.player.Value!=player)
+                continue;
+
+            trail.UpdateTrail(thrust);
+        }
+    }
+
     public void StartTrails()
     {
         var trails = Trails;

@@ -83,6 +83,7 @@ public partial class PlayerDecalNumber : MonoBehaviour
 
     public void SetActorDecalNumber()
     {      
+        SetActorDecalNumber(player.id);
     }
 
     public void ApplyDecalNumberByUVIndex(Vector2 leftUVIndex, Vector2 rightUVIndex)
@@ -115,6 +116,11 @@ public partial class PlayerDecalNumber : MonoBehaviour
     }
 
     public void OnPlayerCloned(CG.Game.Player.Player p)
+    {
+        SetActorDecalNumber();
+    }
+
+    public void OnActorSpawned()
     {
         SetActorDecalNumber();
     }

@@ -11,7 +11,7 @@ using Opsive.UltimateCharacterController.Character.Abilities;
 /// </summary>
 public class CustomPunCharacterTransformMonitor :  PunCharacterTransformMonitor
 {
-    public List<Ability> fixedUpdatedAbilities;
+    public List<Ability> fixedUpdatedAbilities = new List<Ability>();
 
     /// <summary>
     /// Initialize the default values.

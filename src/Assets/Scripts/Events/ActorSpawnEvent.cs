@@ -1,0 +1,4 @@
+namespace CG.Events
+{
+    public delegate void ActorSpawnEvent();
+}

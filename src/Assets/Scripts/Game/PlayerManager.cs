@@ -1,0 +1,7 @@
+namespace CG.Game.Player
+{
+    public static class PlayerManager
+    {
+        public static Player local;
+    }
+}

@@ -1,0 +1,6 @@
+namespace Skin
+{
+    public class Skin
+    {
+    }
+}

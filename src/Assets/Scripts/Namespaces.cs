@@ -1,0 +1,7 @@
+namespace CG.Object
+{
+}
+
+namespace CG.Core.Inventory
+{
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace ResourceAssets
+{
+    public class GUIDUnion
+    {
+        public readonly Guid value = Guid.NewGuid();
+    }
+}

@@ -1,0 +1,8 @@
+namespace ResourceAssets
+{
+    public class PlayerJetpackDef : SelfReferencingScriptableObject
+    {
+        public GUIDUnion colorScheme;
+        public PlayerJetpackTrailDef trail;
+    }
+}

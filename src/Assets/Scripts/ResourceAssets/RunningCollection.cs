@@ -1,0 +1,7 @@
+namespace ResourceAssets
+{
+    public class RunningCollection
+    {
+        public ValueHolder<PlayerPreference> Preference;
+    }
+}

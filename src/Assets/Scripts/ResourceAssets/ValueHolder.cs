@@ -1,0 +1,7 @@
+namespace ResourceAssets
+{
+    public class ValueHolder<T>
+    {
+        public T Value;
+    }
+}

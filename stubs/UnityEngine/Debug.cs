@@ -1,0 +1,11 @@
+// Stand-in for UnityEngine.Debug: the console takes the log.
+using System;
+
+namespace UnityEngine
+{
+    public static class Debug
+    {
+        public static void Log(object message) => Console.WriteLine(message);
+        public static void LogError(object message) => Console.WriteLine(message);
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for UnityEngine.PropertyAttribute.
+namespace UnityEngine
+{
+    public abstract class PropertyAttribute : System.Attribute
+    {
+    }
+}

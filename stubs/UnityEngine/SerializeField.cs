@@ -1,0 +1,7 @@
+// Stand-in for UnityEngine.SerializeField.
+namespace UnityEngine
+{
+    public class SerializeField : System.Attribute
+    {
+    }
+}
