@@ -59,7 +59,7 @@ public static class Program
             a.diode = a.gameObject.AddComponent<Diode>();
             a.diode.VisualController = Build<DiodeVisualController>(d => d.transform.SetParent(holder));
             a.jetpackVisualsController = visuals;
-            a.flyJetpackAbility = new FlyJetpack { thruster = new Ability() };
+            a.flyJetpackAbility = new FlyJetpack { thruster = new Ability { IsActive = true } };
             a.thrusterAnimationTransitionSpeed = 4f;
         });
         animation.flyJetpackAbility.IsActive = true;
@@ -149,7 +149,7 @@ public static class Program
         var wave = $"wave {string.Join(" ", visualiser.visualScale)}, scales {string.Join(" ", visualiser.visualList.Select(v => v.localScale.x.ToString("F2")))}";
         visualiser.OnCompleted();
         MonoBehaviour.RunFrame(0.1f);
-        Console.WriteLine($"9. PiP audio visualiser: {visualiser.visualList.Length} gizmos; speaking, {wave}; completed, wave {string.Join(" ", visualiser.visualScale)}");
+        Console.WriteLine($"9. PiP audio visualiser: {visualiser.visualList.Length} gizmos; speaking, {wave}; completed, wave {string.Join(" ", visualiser.visualScale)}, scales {string.Join(" ", visualiser.visualList.Select(v => v.localScale.x.ToString("F2")))}");
 
         var warning = Build<HUD_QuickWarning>(w =>
         {
@@ -188,7 +188,8 @@ public static class Program
     static PlayerJetpackDef Scheme(Color primary, PlayerJetpackTrailDef trail)
     {
         var scheme = ScriptableObject.CreateInstance<ColorScheme>();
-        scheme.primary.material.color = primary;
+        scheme.primary.material = new Material { color = primary };
+        scheme.secondary.material = scheme.tertiary.material = new Material();
         var jetpack = ScriptableObject.CreateInstance<PlayerJetpackDef>();
         jetpack.colorScheme = scheme.guid;
         jetpack.trail = trail;

@@ -31,11 +31,11 @@ public class DecalTests
         Assert.Equal(default(Vector2), decals[3].leftDecals[0].uvScale);
 
         EventBus<IndividualVerified>.Publish(PlayerManager.local);
-        Assert.Equal(new Vector2(2f, 3f), decals[3].rightDecals[0].uvBias);
+        Assert.Equal(new Vector2(0.4f, 0.6f), decals[3].rightDecals[0].uvBias);
 
         PlayerManager.local.id = 58;
         EventBus<ActorSpawnEvent>.Publish();
-        Assert.Equal(new Vector2(3f, 3f), decals[3].rightDecals[0].uvBias);
+        Assert.Equal(new Vector2(0.6f, 0.6f), decals[3].rightDecals[0].uvBias);
     }
 
     [Fact]
@@ -47,7 +47,7 @@ public class DecalTests
         Assert.Equal(new Vector2(0f, 3f), decal.GetIntPositionInAtlas(5));
 
         decal.SetActorDecalNumber(37);
-        Assert.Equal(new Vector2(3f, 4f), decal.leftDecals[0].uvBias);
-        Assert.Equal(new Vector2(2f, 3f), decal.rightDecals[0].uvBias);
+        Assert.Equal(new Vector2(0.6f, 0.8f), decal.leftDecals[0].uvBias);
+        Assert.Equal(new Vector2(0.4f, 0.6f), decal.rightDecals[0].uvBias);
     }
 }

@@ -39,6 +39,7 @@ public class HudTests
         visualiser.OnCompleted();
         MonoBehaviour.RunFrame(0.1f);
         Assert.Equal(new[] { 0f, 0f, 0f }, visualiser.visualScale);
+        Assert.Equal(Vector3.zero, visualiser.visualList[2].localScale);
     }
 
     [Fact]

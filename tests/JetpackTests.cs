@@ -14,8 +14,7 @@ public class JetpackTests
 
     public JetpackTests()
     {
-        var scheme = ScriptableObject.CreateInstance<ColorScheme>();
-        scheme.primary.material.color = red;
+        var scheme = Scheme(red);
         trailDef.width = 0.5f;
         pilot.CustomProperties[PlayerPreferenceKey.Color] = scheme.guid;
         pilot.CustomProperties[PlayerPreferenceKey.JetpackTrail] = trailDef.guid;
@@ -35,10 +34,19 @@ public class JetpackTests
 
     static Color Primary(Renderer renderer) => renderer.material.GetColor(JetpackVisualsController.PrimaryColorShaderID);
 
+    // An asset's materials are set in the editor
+    static ColorScheme Scheme(Color primary)
+    {
+        var scheme = ScriptableObject.CreateInstance<ColorScheme>();
+        scheme.primary.material = new Material { color = primary };
+        scheme.secondary.material = scheme.tertiary.material = new Material();
+        return scheme;
+    }
+
     static PlayerJetpackDef Preview()
     {
         var preview = ScriptableObject.CreateInstance<PlayerJetpackDef>();
-        preview.colorScheme = ScriptableObject.CreateInstance<ColorScheme>().guid;
+        preview.colorScheme = Scheme(default).guid;
         preview.trail = ScriptableObject.CreateInstance<PlayerJetpackTrailDef>();
         return preview;
     }
@@ -78,11 +86,13 @@ public class JetpackTests
         animation.flyJetpackAbility.IsActive = true;
         Assert.True(trail.trailRenderer.emitting);
 
+        animation.flyJetpackAbility.thruster.IsActive = true;
         MonoBehaviour.RunFrame(0.1f);
-        animation.AnimationUpdate(new Vector3(0f, 2f, 0f), true);
+        animation.AnimationUpdate(new Vector3(0f, 2f, 0f), false);
         Assert.Equal(2f, animation.Animators[0].GetFloat(AnimatorController.IntensityAnimId));
         Assert.Equal(0.5f, trail.trailRenderer.widthMultiplier, 3);
         Assert.True(animation.diode.VisualController.LightsController.IsActive);
+        Assert.Equal(0.5f, animation.diode.VisualController.LightsController.colorMode);
 
         animation.flyJetpackAbility.IsActive = false;
         Assert.False(trail.trailRenderer.emitting);

@@ -20,6 +20,8 @@ public class LookSourceTests
     {
         var look = LookSource();
         look.transform.forward = new Vector3(1f, 0f, 0f);
+        var owner = LookSource();
+        owner.m_CharacterLocomotion.ActiveLookSource = look;
         MonoBehaviour.RunFrame(0.1f);
 
         Sync(look, (byte)15, 4f, 10f, new Vector3(1f, 2f, 3f), new Vector3(0f, 0f, 1f));
@@ -29,6 +31,10 @@ public class LookSourceTests
         Assert.Equal(4f, look.LookDirectionDistance);
         Assert.Equal(13f, look.Pitch, 3);
         Assert.Equal(new Vector3(1f, 0f, 0f), look.LookDirection(false));
+
+        var sent = new PhotonStream(true);
+        owner.OnPhotonSerializeView(sent, new PhotonMessageInfo());
+        Assert.Equal(new object[] { (byte)15, 4f, look.Pitch, new Vector3(1f, 2f, 3f), new Vector3(1f, 0f, 0f) }, sent.ToArray());
     }
 
     [Fact]

@@ -30,18 +30,20 @@ public class NetworkTests
         var copy = Character(11, false).m_CharacterLocomotion.Abilities;
         var jetpack = local.m_CharacterLocomotion.Abilities[1];
         jetpack.IsActive = true;
+        local.m_CharacterLocomotion.Abilities[0].IsActive = true;
         jetpack.StartData = new[] { 10, 20 };
         jetpack.ExtendedStartData = new sbyte[] { 3, -1 };
 
         local.OnPlayerEnteredRoom(new Photon.Realtime.Player(), local.gameObject);
+        Assert.True(copy[0].IsActive);
         Assert.True(copy[1].IsActive);
         Assert.Equal(new[] { 10, 20 }, copy[1].StartData);
         Assert.Equal(new sbyte[] { 3, -1 }, copy[1].ExtendedStartData);
 
         local.OnAbilityActive(jetpack, false);
-        local.OnAbilityActive(local.m_CharacterLocomotion.Abilities[0], true);
+        local.OnAbilityActive(local.m_CharacterLocomotion.Abilities[0], false);
         Assert.False(copy[1].IsActive);
-        Assert.True(copy[0].IsActive);
+        Assert.False(copy[0].IsActive);
     }
 
     [Fact]

@@ -1,4 +1,4 @@
-// Stand-in for Opsive's PUN add-on PunCharacter: sends an ability's active state to the other copies of the character.
+// Stand-in for Opsive's PUN add-on PunCharacter: sends an ability's active state to the other copies of the character, and the active ones to a player who joins.
 using Opsive.UltimateCharacterController.Character;
 using Opsive.UltimateCharacterController.Character.Abilities;
 using Photon.Pun;
@@ -22,6 +22,8 @@ namespace Opsive.UltimateCharacterController.AddOns.Multiplayer.PhotonPun.Charac
 
         public virtual void OnPlayerEnteredRoom(Player player, GameObject character)
         {
+            foreach (var ability in m_CharacterLocomotion.Abilities)
+                if (ability.IsActive) m_NetworkView.RPC("AbilityActiveRPC", player, ability.Index, true);
         }
 
         public virtual void OnAbilityActive(Ability ability, bool active)

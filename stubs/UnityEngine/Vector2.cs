@@ -12,6 +12,8 @@ namespace UnityEngine
             this.y = y;
         }
 
+        public static Vector2 operator /(Vector2 a, float d) => new Vector2(a.x / d, a.y / d);
+
         public override string ToString() => $"({x:F2}, {y:F2})";
     }
 }

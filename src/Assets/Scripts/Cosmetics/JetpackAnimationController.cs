@@ -185,6 +185,6 @@ public class JetpackAnimationController : MonoBehaviour
         UpdateTrails(flyJetpackAbility.IsActive ? (mode == Mode.Preview ? Vector3.forward : ThrusterAnimationSpeed)
                                                 : Vector3.zero);
         
-        UpdateDiode(dashActive, flyJetpackAbility.thruster.IsActive);
+        UpdateDiode(flyJetpackAbility.thruster.IsActive, dashActive);
     }
 }

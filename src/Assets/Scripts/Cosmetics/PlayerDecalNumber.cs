@@ -92,14 +92,14 @@ public partial class PlayerDecalNumber : MonoBehaviour
         {
             leftDecals[i].uvScale = new Vector2(1f / atlasWidth, 1f / atlasWidth);
 
-            leftDecals[i].uvBias = leftUVIndex;
+            leftDecals[i].uvBias = leftUVIndex / atlasWidth;
         }
 
         for (int i = 0; i < rightDecals.Length; i++)
         {
             rightDecals[i].uvScale = new Vector2(1f / atlasWidth, 1f / atlasWidth);
 
-            rightDecals[i].uvBias = rightUVIndex;
+            rightDecals[i].uvBias = rightUVIndex / atlasWidth;
         }
     }
 

@@ -19,6 +19,7 @@ public class CustomPunCharacter : PunCharacter
 {
     public override void OnPlayerEnteredRoom(Photon.Realtime.Player player, GameObject character)
     {
+        base.OnPlayerEnteredRoom(player, character);
         m_NetworkView.RefreshRpcMonoBehaviourCache();
 
         // Keep track of all of the abilities and attachments which need to start with extra data.

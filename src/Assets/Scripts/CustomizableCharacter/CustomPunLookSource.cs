@@ -154,6 +154,15 @@ public class CustomPunLookSource : MonoBehaviour, IPunObservable, ILookSource
     /// <param name="info">The information about the PhotonView.</param>
     public void OnPhotonSerializeView(PhotonStream stream, PhotonMessageInfo info)
     {
+        if (stream.IsWriting)
+        {
+            stream.SendNext((byte)(TransformDirtyFlags.LookDirectionDistance | TransformDirtyFlags.Pitch | TransformDirtyFlags.LookPosition | TransformDirtyFlags.LookDirection));
+            stream.SendNext(m_LookSource.LookDirectionDistance);
+            stream.SendNext(m_LookSource.Pitch);
+            stream.SendNext(m_LookSource.LookPosition(false));
+            stream.SendNext(m_LookSource.LookDirection(false));
+            return;
+        }
         var dirtyFlags = (byte)stream.ReceiveNext();
         if ((dirtyFlags & (byte)TransformDirtyFlags.LookDirectionDistance) != 0)
         {

@@ -1,12 +1,14 @@
+using System;
 using UnityEngine;
 
 namespace ResourceAssets
 {
     public class ColorScheme : SelfReferencingScriptableObject
     {
+        [Serializable]
         public class SchemeColor
         {
-            public Material material = new Material();
+            public Material material;
         }
 
         public SchemeColor primary = new SchemeColor();

@@ -2,8 +2,9 @@ using System;
 
 namespace ResourceAssets
 {
+    [Serializable]
     public class GUIDUnion
     {
-        public readonly Guid value = Guid.NewGuid();
+        public string value = Guid.NewGuid().ToString();
     }
 }

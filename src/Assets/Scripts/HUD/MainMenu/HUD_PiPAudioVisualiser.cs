@@ -105,6 +105,8 @@ public class HUD_PiPAudioVisualiser : AbstractHUDGizmo
         {
             for (var i = 0; i < visualList.Length; i++)
                 visualScale[i] = 0;
+
+            UpdateVisuals();
         }
     }
 
