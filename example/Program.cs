@@ -146,10 +146,10 @@ public static class Program
         MonoBehaviour.RunFrame(0.1f);
         visualiser.OnSpeakerEvent("intro", 0);
         MonoBehaviour.RunFrame(0.1f);
-        var wave = $"wave {string.Join(" ", visualiser.visualScale)}, scales {string.Join(" ", visualiser.visualList.Select(v => v.localScale.x.ToString("F2")))}";
+        var wave = $"wave {string.Join(" ", visualiser.visualScale)}, scales {Scales(visualiser)}";
         visualiser.OnCompleted();
         MonoBehaviour.RunFrame(0.1f);
-        Console.WriteLine($"9. PiP audio visualiser: {visualiser.visualList.Length} gizmos; speaking, {wave}; completed, wave {string.Join(" ", visualiser.visualScale)}, scales {string.Join(" ", visualiser.visualList.Select(v => v.localScale.x.ToString("F2")))}");
+        Console.WriteLine($"9. PiP audio visualiser: {visualiser.visualList.Length} gizmos; speaking, {wave}; completed, wave {string.Join(" ", visualiser.visualScale)}, scales {Scales(visualiser)}");
 
         var warning = Build<HUD_QuickWarning>(w =>
         {
@@ -195,6 +195,8 @@ public static class Program
         jetpack.trail = trail;
         return jetpack;
     }
+
+    static string Scales(HUD_PiPAudioVisualiser visualiser) => string.Join(" ", visualiser.visualList.Select(v => v.localScale.x.ToString("F2")));
 
     static string Number(PlayerDecalNumber decal) => $"{decal.leftDecals[0].uvBias}/{decal.rightDecals[0].uvBias}";
 
