@@ -15,6 +15,6 @@ public class ArmorPatternCosmetic : SelfReferencingScriptableObject
     [BoolToggleButtons("Use Custom Color", "Use Main Color")]
     public bool OverrideMainColor;
     public Color MainColorOverride;
-    public static new Sprite Icon(ArmorPatternCosmetic p) => p.PatternTexture?.ToSprite() ?? null;
+    public static Sprite Icon(ArmorPatternCosmetic p) => p.PatternTexture?.ToSprite();
 
 }
