@@ -58,7 +58,6 @@ public class HUD_PiPAudioVisualiser : AbstractHUDGizmo
     public void OnSpeakerEvent(string voiceKey, short characterPortraitIndex)
     {
         isPlayingAudio = true;
-        sampleTimer    = sampleTimer;
     }
 
     public void OnSpeakerInterrupted()
