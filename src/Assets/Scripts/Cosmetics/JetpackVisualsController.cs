@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using TrailRenderer = UnityEngine.TrailRenderer;
 using UnityEngine;
 using Photon.Realtime;
 using ResourceAssets;
