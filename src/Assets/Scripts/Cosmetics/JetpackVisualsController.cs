@@ -83,8 +83,7 @@ public class JetpackVisualsController : MonoBehaviour
 
     public void StopTrails()
     {
-        var trails = Trails;
-        foreach (var trail in trails)
+        foreach (var trail in Trails)
         {
             if (player == null || !trail.player.Running() || trail.player.Value!=player)
                 continue;
@@ -95,8 +94,7 @@ public class JetpackVisualsController : MonoBehaviour
 
     public void UpdateTrails(Vector3 thrust)
     {
-        var trails = Trails;
-        foreach (var trail in trails)
+        foreach (var trail in Trails)
         {
             if (player == null || !trail.player.Running() || trail.player.Value!=player)
                 continue;
@@ -107,8 +105,7 @@ public class JetpackVisualsController : MonoBehaviour
 
     public void StartTrails()
     {
-        var trails = Trails;
-        foreach (var trail in trails)
+        foreach (var trail in Trails)
         {
             if (!player.Running() || trail.player.Value!=player)
                 continue;
@@ -171,8 +168,7 @@ public class JetpackVisualsController : MonoBehaviour
             r.material.SetColor(TertiaryColorShaderID , tertiary.color);
         }
 
-        var trails = Trails;
-        foreach (var t in trails)
+        foreach (var t in Trails)
         {
             if (player == null || !t.player.Running() || t.player.Value!=player)
                 continue;
@@ -182,8 +178,7 @@ public class JetpackVisualsController : MonoBehaviour
 
     public void SetupTrails(PlayerJetpackTrailDef trailDef)
     {        
-        var trails = Trails;
-        foreach (var trail in trails)
+        foreach (var trail in Trails)
         {
             if(player == null || !trail.player.Running() || trail.player.Value!=player)
                 continue;
